@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Holds a fixed list of car trivia for a Text element. NewFunnyFact is called after the list is
-/// filled, and as written it changes no text.
+/// filled, and shows one of them at random.
 /// </summary>
 public class FunnyFactsController : MonoBehaviour
 {
@@ -66,6 +66,6 @@ public class FunnyFactsController : MonoBehaviour
 
     public void NewFunnyFact()
     {
-        
+        T_Funny_Fact.text = Facts[Random.Range(0, Facts.Count)];
     }
 }

@@ -97,7 +97,11 @@ public class GameController : MonoBehaviour
         bestScore = PPM.LoadBestScore();
         GEMS = PPM.LoadGems();
         
-        SetMenu();
+        // The tutorial opens until it has been played through once.
+        if (PlayerPrefs.GetInt("FIRSTLAUNCH") == 1)
+            SetMenu();
+        else
+            SetTutorial();
         isInitialPos = false;
 
     }
@@ -109,6 +113,18 @@ public class GameController : MonoBehaviour
         CM.SetMenuCG();
         TM.UpdateMenuTexts();
 
+    }
+    /// <summary>
+    /// Time stands still until the first tap of the tutorial, which sets it to 1.3.
+    /// </summary>
+    public void SetTutorial()
+    {
+        gameState = GameState.TUTORIAL;
+
+        CM.SetTutorialCG();
+        TutorialManager.tutorialPhase = TutorialManager.tutoPhase.THROTTLE;
+        PLayerInitPos();
+        Time.timeScale = 0;
     }
     /// <summary>
     /// Hides all three stars and the time label of a level card that has not been completed.
@@ -480,7 +496,7 @@ public class GameController : MonoBehaviour
 
                 }
             }
-            // This branch never calls SetActive(true) on brecks[8], unlike the other levels.
+            brecks[8].SetActive(true);
             StartCoroutine(disableBrecks(brecks[8]));
 
         }

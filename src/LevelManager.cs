@@ -234,7 +234,7 @@ public class LevelManager : MonoBehaviour {
                 Star.gameObject.SetActive(true);
                 UserNeedToFinishTime.gameObject.SetActive(true);
                 LevelToReach.text = "2";
-                UserNeedToFinishTime.text = "25:00";
+                UserNeedToFinishTime.text = "27:00";
             }
             else if (starlevel == 2)
             {
@@ -242,7 +242,7 @@ public class LevelManager : MonoBehaviour {
                 Star.gameObject.SetActive(true);
                 UserNeedToFinishTime.gameObject.SetActive(true);
                 LevelToReach.text = "3";
-                UserNeedToFinishTime.text = "27:00";
+                UserNeedToFinishTime.text = "25:00";
             }
             else if (starlevel == 3)
             {
@@ -271,7 +271,7 @@ public class LevelManager : MonoBehaviour {
                 Star.gameObject.SetActive(true);
                 UserNeedToFinishTime.gameObject.SetActive(true);
                 LevelToReach.text = "2";
-                 UserNeedToFinishTime.text = "25:00";
+                 UserNeedToFinishTime.text = "28:00";
             }
             else if (starlevel == 2)
             {
@@ -279,7 +279,7 @@ public class LevelManager : MonoBehaviour {
                 Star.gameObject.SetActive(true);
                 UserNeedToFinishTime.gameObject.SetActive(true);
                 LevelToReach.text = "3";
-                UserNeedToFinishTime.text = "28:00"; 
+                UserNeedToFinishTime.text = "25:00"; 
             }
             else if (starlevel == 3)
             {

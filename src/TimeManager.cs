@@ -255,7 +255,7 @@ public class TimeManager : MonoBehaviour
             //level7
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level7)
             {
-                int star17level5 = PlayerPrefs.GetInt("Level5CompletedStar");
+                int star17level5 = PlayerPrefs.GetInt("Level6CompletedStar");
                 float tietaken17level5 = instance.TotalTime;
                 if (star17level5 == 1 && tietaken17level5 > 18)
                 {
@@ -263,11 +263,11 @@ public class TimeManager : MonoBehaviour
                 }
                 if (star17level5 == 2 || star17level5 == 3)
                 {
-                    if (tietaken17level5 > 17 && PlayerPrefs.GetFloat("Level5CompletedTime") > 17)
+                    if (tietaken17level5 > 17 && PlayerPrefs.GetFloat("Level6CompletedTime") > 17)
                     {
                         ColorChange();
                     }
-                    if (tietaken17level5 < 17 && PlayerPrefs.GetFloat("Level5CompletedTime") < tietaken17level5)
+                    if (tietaken17level5 < 17 && PlayerPrefs.GetFloat("Level6CompletedTime") < tietaken17level5)
                     {
                         ColorChange();
                     }
@@ -276,7 +276,7 @@ public class TimeManager : MonoBehaviour
             // level8
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level8)
             {
-                int star18level5 = PlayerPrefs.GetInt("Level5CompletedStar");
+                int star18level5 = PlayerPrefs.GetInt("Level7CompletedStar");
                 float tietaken18level5 = instance.TotalTime;
                 if (star18level5 == 1 && tietaken18level5 > 36)
                 {
@@ -284,11 +284,11 @@ public class TimeManager : MonoBehaviour
                 }
                 if (star18level5 == 2 || star18level5 == 3)
                 {
-                    if (tietaken18level5 > 25 && PlayerPrefs.GetFloat("Level5CompletedTime") > 25)
+                    if (tietaken18level5 > 25 && PlayerPrefs.GetFloat("Level7CompletedTime") > 25)
                     {
                         ColorChange();
                     }
-                    if (tietaken18level5 < 25 && PlayerPrefs.GetFloat("Level5CompletedTime") < tietaken18level5)
+                    if (tietaken18level5 < 25 && PlayerPrefs.GetFloat("Level7CompletedTime") < tietaken18level5)
                     {
                         ColorChange();
                     }
@@ -297,7 +297,7 @@ public class TimeManager : MonoBehaviour
             //level9
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level9)
             {
-                int star19level5 = PlayerPrefs.GetInt("Level5CompletedStar");
+                int star19level5 = PlayerPrefs.GetInt("Level8CompletedStar");
                 float tietaken19level5 = instance.TotalTime;
                 if (star19level5 == 1 && tietaken19level5 > 26)
                 {
@@ -305,11 +305,11 @@ public class TimeManager : MonoBehaviour
                 }
                 if (star19level5 == 2 || star19level5 == 3)
                 {
-                    if (tietaken19level5 > 25 && PlayerPrefs.GetFloat("Level5CompletedTime") > 25)
+                    if (tietaken19level5 > 25 && PlayerPrefs.GetFloat("Level8CompletedTime") > 25)
                     {
                         ColorChange();
                     }
-                    if (tietaken19level5 < 25 && PlayerPrefs.GetFloat("Level5CompletedTime") < tietaken19level5)
+                    if (tietaken19level5 < 25 && PlayerPrefs.GetFloat("Level8CompletedTime") < tietaken19level5)
                     {
                         ColorChange();
                     }
@@ -318,7 +318,7 @@ public class TimeManager : MonoBehaviour
             //level10
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level10)
             {
-                int star110level5 = PlayerPrefs.GetInt("Level5CompletedStar");
+                int star110level5 = PlayerPrefs.GetInt("Level9CompletedStar");
                 float tietaken110level5 = instance.TotalTime;
                 if (star110level5 == 1 && tietaken110level5 > 21)
                 {
@@ -326,11 +326,11 @@ public class TimeManager : MonoBehaviour
                 }
                 if (star110level5 == 2 || star110level5 == 3)
                 {
-                    if (tietaken110level5 > 20 && PlayerPrefs.GetFloat("Level5CompletedTime") > 20)
+                    if (tietaken110level5 > 20 && PlayerPrefs.GetFloat("Level9CompletedTime") > 20)
                     {
                         ColorChange();
                     }
-                    if (tietaken110level5 < 20 && PlayerPrefs.GetFloat("Level5CompletedTime") < tietaken110level5)
+                    if (tietaken110level5 < 20 && PlayerPrefs.GetFloat("Level9CompletedTime") < tietaken110level5)
                     {
                         ColorChange();
                     }

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in and the game keep their state in statics: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the program for a test: a new engine, empty PlayerPrefs, the example's scene, and
+/// the host's commands. What the program writes is kept.
+/// </summary>
+public class Play
+{
+    public readonly Host host;
+    public readonly StringWriter output = new StringWriter(), log = new StringWriter();
+
+    /// <summary>Past the tutorial unless asked, with the given ints saved before the start.</summary>
+    public Play(bool tutorialDone = true, params (string key, int value)[] saved)
+    {
+        Engine.Reset();
+        foreach (Type type in typeof(GameController).Assembly.GetTypes())
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!field.IsLiteral && !field.IsInitOnly)
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+        PlayerPrefs.DeleteAll();
+        if (tutorialDone) PlayerPrefs.SetInt("FIRSTLAUNCH", 1);
+        foreach ((string key, int value) in saved) PlayerPrefs.SetInt(key, value);
+        Console.SetOut(output);
+        Console.SetError(log);
+        host = new Host(output);
+        host.Start();
+    }
+
+    public Play Do(params string[] lines)
+    {
+        foreach (string line in lines) host.Execute(line);
+        return this;
+    }
+
+    /// <summary>What the show command prints now.</summary>
+    public string Show()
+    {
+        output.GetStringBuilder().Clear();
+        host.Execute("show");
+        return output.ToString();
+    }
+
+    public static GameObject Find(string name)
+    {
+        return Host.Named(name);
+    }
+
+    public static string Text(string parent, string name)
+    {
+        Transform t = Find(parent).transform;
+        for (int i = 0; i < t.childCount; i++)
+            if (t.GetChild(i).name == name) return t.GetChild(i).GetComponent<UnityEngine.UI.Text>().text;
+        throw new ArgumentException(parent + "/" + name);
+    }
+}
