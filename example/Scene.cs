@@ -212,6 +212,7 @@ public static class Scene
         bikeShop.NewBikePanel = Screen("NewBikePanel", bikeScreen);
         bikeShop.NewBikeImage = Add<Image>("NewBikeImage", bikeShop.NewBikePanel.transform);
         bikeShop.NewBikePanel1 = Screen("NewBikePanel1", bikeScreen);
+        bikeShop.NewBikePanel1.alpha = 0;
         bikeShop.BonusButton = Hidden("BonusButton", bikeScreen);
         bikeShop.RewardBike = Add<Image>("RewardBike", bikeShop.BonusButton.transform);
         bikeShop.selected = Hidden("Selected", bikeScreen);

@@ -124,6 +124,8 @@ public class GameController : MonoBehaviour
         CM.SetTutorialCG();
         TutorialManager.tutorialPhase = TutorialManager.tutoPhase.THROTTLE;
         PLayerInitPos();
+        // The camera follows the rider once it dies at the tutorial's end.
+        CameraBehavior.instance.SetCamera();
         Time.timeScale = 0;
     }
     /// <summary>

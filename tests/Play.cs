@@ -17,7 +17,12 @@ public class Play
     public readonly StringWriter output = new StringWriter(), log = new StringWriter();
 
     /// <summary>Past the tutorial unless asked, with the given ints saved before the start.</summary>
-    public Play(bool tutorialDone = true, params (string key, int value)[] saved)
+    public Play(bool tutorialDone = true, params (string key, int value)[] saved) : this(tutorialDone, null, saved)
+    {
+    }
+
+    /// <summary>Also runs before the start, for other saved values.</summary>
+    public Play(bool tutorialDone, Action before, params (string key, int value)[] saved)
     {
         Engine.Reset();
         foreach (Type type in typeof(GameController).Assembly.GetTypes())
@@ -27,6 +32,7 @@ public class Play
         PlayerPrefs.DeleteAll();
         if (tutorialDone) PlayerPrefs.SetInt("FIRSTLAUNCH", 1);
         foreach ((string key, int value) in saved) PlayerPrefs.SetInt(key, value);
+        before?.Invoke();
         Console.SetOut(output);
         Console.SetError(log);
         host = new Host(output);
@@ -45,6 +51,13 @@ public class Play
         output.GetStringBuilder().Clear();
         host.Execute("show");
         return output.ToString();
+    }
+
+    /// <summary>Chooses level n (from 1) on the level screen, starts it, both wheels on its road.</summary>
+    public Play Ride(int n)
+    {
+        return Do("click GameController.SetLevels", "click LevelManager.ChooseLevel " + (n - 1), "click GameController.ResetLevels",
+            "touch WheelBack Level" + n + "Road", "touch WheelFront Level" + n + "Road");
     }
 
     public static GameObject Find(string name)
