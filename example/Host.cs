@@ -38,7 +38,10 @@ public class Host
         {
             switch (words[0])
             {
-                case "click": Click(words[1], words.Length > 2 ? words[2] : null); break;
+                case "click":
+                    Click(words[1], words.Length > 2 ? words[2] : null);
+                    Engine.Frame(FrameSeconds);
+                    break;
                 case "press": Input.SetMouseButton(true); Engine.Frame(FrameSeconds); break;
                 case "release": Input.SetMouseButton(false); Engine.Frame(FrameSeconds); break;
                 case "key":

@@ -175,7 +175,7 @@ public class JobTests
 
         p.Do("click GameController.SetPause", "click GameController.SetMenuFromPause");
         Assert.Contains("== Menu ==", p.Show());
-        Assert.Equal(0, Play.Find("Player").transform.position.x);
+        Assert.InRange(Play.Find("Player").transform.position.x, 0, 1);
         Assert.Equal(GameController.bestScore, PlayerPrefs.GetInt("BESTSCORE"));
     }
 
