@@ -36,7 +36,11 @@ public class iTween : MonoBehaviour
     static void Launch(GameObject target, Kind kind, Vector3 from, Vector3 to, float time)
     {
         foreach (iTween running in target.GetComponents<iTween>())
-            if (running.kind == kind) Destroy(running);
+            if (running.kind == kind)
+            {
+                running.enabled = false;
+                Destroy(running);
+            }
         iTween tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.from = from;

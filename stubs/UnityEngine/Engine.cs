@@ -120,7 +120,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             foreach (GameObject g in transform.Hierarchy())
-                if (g == this || g.activeInHierarchy)
+                if (g.activeInHierarchy)
                     foreach (Component c in g.components) if (c is T t) return t;
             return default(T);
         }
