@@ -28,10 +28,9 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
-            return new Sprite { texture = texture, name = texture.name };
+            return new Sprite { name = texture.name };
         }
     }
 
