@@ -39,7 +39,9 @@ public class Host
             switch (words[0])
             {
                 case "click":
-                    Click(words[1], words.Length > 2 ? words[2] : null);
+                    // As in Unity, an exception thrown by a button's handler is logged and the game plays on.
+                    try { Click(words[1], words.Length > 2 ? words[2] : null); }
+                    catch (TargetInvocationException e) { Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
                     Engine.Frame(FrameSeconds);
                     break;
                 case "press": Input.SetMouseButton(true); Engine.Frame(FrameSeconds); break;
@@ -65,10 +67,12 @@ public class Host
         }
     }
 
-    /// <summary>Any object of that name, an active one first.</summary>
+    /// <summary>Any object of that name, or of "Parent/Name" under a parent of that name, an active one first.</summary>
     public static GameObject Named(string name)
     {
-        GameObject found = Engine.AllObjects().OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name);
+        string[] path = name.Split('/');
+        GameObject found = Engine.AllObjects().OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == path[path.Length - 1]
+            && (path.Length == 1 || g.transform.parent != null && g.transform.parent.gameObject.name == path[0]));
         if (found == null) throw new ArgumentException("no object named " + name);
         return found;
     }

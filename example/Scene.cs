@@ -271,6 +271,7 @@ public static class Scene
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<BoxCollider2D>();
         PlayerController PC = player.AddComponent<PlayerController>();
+        PC.Motote_Max_Speed = 6000; // the inspector's value: the first level's top speed, for the tutorial
         LevelAnimation levelAnimation = player.AddComponent<LevelAnimation>();
         levelAnimation.animator = player.AddComponent<Animator>();
         SpriteRenderer playerSprite = Add<SpriteRenderer>("PlayerS", player.transform);

@@ -28,8 +28,9 @@ public class JobTests
         Play p = new Play(tutorialDone: false);
         p.Do("press", "release");
         Assert.Equal(1.3f, Time.timeScale);
-        p.Do("touch WheelBack Level1Road", "touch WheelFront Level1Road", "press", "wait 0.5",
-            "leave WheelBack Level1Road", "leave WheelFront Level1Road", "wait 0.1");
+        p.Do("touch WheelBack Level1Road", "touch WheelFront Level1Road", "press", "wait 0.5");
+        Assert.True(Play.Find("Player").transform.position.x > 1);
+        p.Do("leave WheelBack Level1Road", "leave WheelFront Level1Road", "wait 0.1");
         Assert.Contains("Hint: Press the screen in air to flip !", p.Show());
         Assert.Equal(0, Time.timeScale);
 
@@ -201,9 +202,12 @@ public class JobTests
         Assert.False(Play.Find("CoinsNoti").activeSelf);
         Assert.True(Play.Find("TapNoti").activeSelf);
 
-        p.Do("click BikesShopManager.PrevBike", "click Picture");
+        p.Do("click BikesShopManager.PrevBike", "click Bike0/Picture");
         Assert.Equal(0, PlayerPrefs.GetInt("Current_Bike"));
         Assert.True(Play.Find("Selected").activeSelf);
+        p.Do("click Bike1/Picture");
+        Assert.Equal(1, PlayerPrefs.GetInt("Current_Bike"));
+        Assert.Equal("bike1", Play.Find("PlayerS").GetComponent<SpriteRenderer>().sprite.name);
 
         p.Do("click BikesShopManager.GetReward", "wait 0.3");
         Assert.True(Play.Find("BonusButton").activeSelf);
