@@ -39,7 +39,7 @@ public class Host
             switch (words[0])
             {
                 case "click":
-                    // As in Unity, an exception thrown by a button's handler is logged and the game plays on.
+                    // As in Unity, an exception thrown by the clicked method is logged and the game plays on.
                     try { Click(words[1], words.Length > 2 ? words[2] : null); }
                     catch (TargetInvocationException e) { Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
                     Engine.Frame(FrameSeconds);
