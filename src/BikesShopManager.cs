@@ -202,7 +202,7 @@ public class BikesShopManager : MonoBehaviour {
     /// <summary>
     /// Picks a random locked bike as the bonus reward and remembers it in currentBike. Index 0 is
     /// never chosen because Random.Range with ints excludes the upper bound and starts at 1. If no
-    /// bike from index 1 up is locked, the loop never ends.
+    /// bike from index 1 up is locked, there is no reward and the bonus button stays hidden.
     /// </summary>
     public IEnumerator GetReward()
     {
@@ -221,6 +221,7 @@ public class BikesShopManager : MonoBehaviour {
             }
             else
             {
+                if (!IsAnyBikeLocked()) yield break;
                 randomBike = UnityEngine.Random.Range(1, Bikes.Length);
             }
         }
@@ -232,7 +233,7 @@ public class BikesShopManager : MonoBehaviour {
 
     /// <summary>
     /// Tries the bike at index first, then rerolls random indexes from 1 up until a locked bike is
-    /// found. The loop never ends if every bike from 1 up is already unlocked. It charges bikePrice
+    /// found. If every bike from 1 up is already unlocked, nothing is bought. It charges bikePrice
     /// once, saves the gem count, the purchase and the stats, then shows the new-bike panel and
     /// selects that bike.
     /// </summary>
@@ -270,6 +271,7 @@ public class BikesShopManager : MonoBehaviour {
                 }
                 else
                 {
+                    if (!IsAnyBikeLocked()) break;
                     randomBike = UnityEngine.Random.Range(1, Bikes.Length);
                 }
             }
@@ -292,7 +294,7 @@ public class BikesShopManager : MonoBehaviour {
     }
     /// <summary>
     /// Same unlock steps as PurchaseBike but for a random locked bike, and it leaves the select
-    /// markers alone. It also loops forever when nothing from index 1 up is locked.
+    /// markers alone. It also buys nothing when nothing from index 1 up is locked.
     /// </summary>
     public void TryPurchaseBike()
     {
@@ -326,11 +328,26 @@ public class BikesShopManager : MonoBehaviour {
                 }
                 else
                 {
+                    if (!IsAnyBikeLocked()) break;
                     randomBike = UnityEngine.Random.Range(1, Bikes.Length);
                 }
             }
         }
         
+    }
+    /// <summary>
+    /// Whether a bike from index 1 up still has its lock overlay, so a random pick can find one.
+    /// </summary>
+    bool IsAnyBikeLocked()
+    {
+        for (int i = 1; i < Bikes.Length; i++)
+        {
+            if (Bikes[i].transform.GetChild(4).gameObject.activeSelf)
+            {
+                return true;
+            }
+        }
+        return false;
     }
     public void DisableNewBikeCG()
     {

@@ -140,13 +140,13 @@ public class GameController : MonoBehaviour
         Leveltxt[level].gameObject.SetActive(false);
     }
     /// <summary>
-    /// Shows the saved time as two fields: whole seconds mod 60, then hundredths. For 75.37 this
-    /// gives "15:37"; whole minutes are dropped.
+    /// Shows the saved time as two fields: whole seconds, then hundredths. For 75.37 this gives
+    /// "75:37".
     /// </summary>
     void convertTime(float LevelCompletedTime,int level, int CollectedStar)
     {
         Leveltxt[level].gameObject.SetActive(true);
-        Leveltxt[level].text = string.Format("{0:00}:{1:00}", Mathf.Floor(LevelCompletedTime) % 60, Mathf.Floor((LevelCompletedTime * 100) % 100));
+        Leveltxt[level].text = string.Format("{0:00}:{1:00}", Mathf.Floor(LevelCompletedTime), Mathf.Floor((LevelCompletedTime * 100) % 100));
         // Stars below CollectedStar are lit and the rest turned off, so a count of 2 shows stars 0
         // and 1. Counts above 3 still light only three.
         for (int i = 0; i < 3; i++)

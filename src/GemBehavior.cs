@@ -31,6 +31,7 @@ public class GemBehavior : MonoBehaviour
         gameObject.GetComponent<PolygonCollider2D>().enabled = false;
         SM.PlayGemSound();
         thisSpriteRenderer.enabled = false;
+        thisParticleSystem.Play();
         GameController.GEMS++;
         // The object stays active for 2 seconds so its child particles can finish playing.
         Invoke("DestroyGem", 2);

@@ -327,7 +327,7 @@ public class LevelAnimation : MonoBehaviour
     public void ResetAnimation()
     {
         animator.ResetTrigger("IsLevel1Anim1");
-        animator.ResetTrigger("IsLevel21Anim1");
+        animator.ResetTrigger("IsLevel2Anim2");
         animator.ResetTrigger("IsLevel2Anim1");
         animator.ResetTrigger("IsLevel3Anim1");
         animator.ResetTrigger("IsLevel3Anim2");

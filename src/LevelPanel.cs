@@ -11,6 +11,7 @@ public class LevelPanel : MonoBehaviour {
     public GameObject PanelParent;
     float currentTime;
     float normalizedValue;
+    float targetValue;
     public RectTransform rectTransform;
     /// <summary>
     /// Blocks new slides while one is running, so clicks during a slide are ignored.
@@ -32,8 +33,16 @@ public class LevelPanel : MonoBehaviour {
     {
         isSlider = false;
     }
+    /// <summary>
+    /// A slide cut short by disabling lands on its stop, and the next one starts from the beginning.
+    /// </summary>
     void OnDisable()
     {
+        if (isSlider)
+        {
+            rectTransform.anchoredPosition = new Vector2(targetValue, rectTransform.anchoredPosition.y);
+        }
+        currentTime = 0;
         isSlider = false;
     }
     /// <summary>
@@ -165,6 +174,7 @@ public class LevelPanel : MonoBehaviour {
     /// </summary>
     IEnumerator LerpObject(float value)
     {
+        targetValue = value;
         while (currentTime <= timeOfTravel)
         {
             currentTime += Time.deltaTime * 50;

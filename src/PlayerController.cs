@@ -65,7 +65,6 @@ public class PlayerController : MonoBehaviour
     {
         if (CanRide() && Input.GetMouseButtonDown(0))
         {
-            SM.Throttle.volume = SM.SoundSlider.value;
             SM.PlayThrottleSound();
         }
     }

@@ -47,6 +47,9 @@ public class SoundsManager : MonoBehaviour
     {
         if (GameController.gameState == GameController.GameState.GAME)
         {
+            // StopThrottleSound and the pause leave the volume near 0; a new throttle plays at the
+            // sound setting again.
+            Throttle.volume = SoundSlider.value;
             Throttle.Play();
         }
 

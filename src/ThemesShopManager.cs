@@ -177,7 +177,8 @@ public class ThemesShopManager : MonoBehaviour
 
     /// <summary>
     /// Tries the requested theme first. If it is already owned, it draws random indices 1..Length-1
-    /// (the upper bound of Random.Range is exclusive) until a locked one is found.
+    /// (the upper bound of Random.Range is exclusive) until a locked one is found; with none left,
+    /// it buys nothing.
     /// </summary>
     public void PurchaseTheme(int index)
     {
@@ -216,6 +217,8 @@ public class ThemesShopManager : MonoBehaviour
                         hasPurchased = true;
 						tapParent.SetActive (false);
                     }
+                    else if (!IsAnyThemeLocked())
+                        break;
                     else
                         r = Random.Range(1, Themes.Length);
                 }
@@ -275,12 +278,27 @@ public class ThemesShopManager : MonoBehaviour
                         SNM.PlayUnlockedSound();
                         hasPurchased = true;
                     }
+                    else if (!IsAnyThemeLocked())
+                        break;
                     else
                         r = Random.Range(1, Themes.Length);
                 }
             }
         }
 
+    }
+
+    /// <summary>
+    /// Whether a theme from index 1 up is still locked, so a random draw can find one.
+    /// </summary>
+    private bool IsAnyThemeLocked()
+    {
+        for (int i = 1; i < Themes.Length; i++)
+        {
+            if (Themes[i].transform.GetChild(1).gameObject.activeSelf)
+                return true;
+        }
+        return false;
     }
 
     public void DisableNewThemeCG()

@@ -89,10 +89,9 @@ public class TimeManager : MonoBehaviour
     {
         if (GameController.gameState == GameController.GameState.GAME)
         {
-            // The clock starts one second after the state becomes GAME. Until a queued StartTimer
-            // has run, another is scheduled on every fixed step, and each one that fires also
-            // calls CatchClick.
-            if (!isStart)
+            // The clock starts one second after the state becomes GAME. One StartTimer is queued
+            // at a time, so only that one adds a step through CatchClick.
+            if (!isStart && !IsInvoking("StartTimer"))
             {
                 Invoke("StartTimer", 1f);
             }

@@ -59,6 +59,13 @@ public class JobTests
         p.Do("click LevelPanel.LeftProcess", "wait 1.5", "click LevelPanel.RightProcess", "wait 1.5");
         Assert.Equal(68, panel.anchoredPosition.x, 2);
 
+        p.Do("click LevelPanel.LeftProcess", "wait 0.3");
+        panel.gameObject.SetActive(false);
+        panel.gameObject.SetActive(true);
+        Assert.Equal(1152, panel.anchoredPosition.x, 2);
+        p.Do("click LevelPanel.LeftProcess", "wait 0.3");
+        Assert.True(panel.anchoredPosition.x < 2224 - 20, "a slide after a cut one is not shortened");
+
         p.Do("click LevelMovement.LeftMovement", "wait 1.2");
         Assert.Equal(8.15f, Play.Find("LevelRow").transform.position.x, 3);
     }
@@ -90,7 +97,7 @@ public class JobTests
         Assert.True(score > 5, screen);
         Assert.InRange(Camera.main.transform.position.x, Play.Find("Player").transform.position.x - 0.5f, Play.Find("Player").transform.position.x);
         Assert.True(Camera.main.orthographicSize > 5);
-        Assert.Equal("02", Play.Text("Game", "Seconds"));
+        Assert.Equal("01", Play.Text("Game", "Seconds"));
 
         p.Do("release", "wait 1");
         float stopped = Play.Find("Player").transform.position.x;
@@ -173,6 +180,8 @@ public class JobTests
         Assert.Contains("== Game ==", p.Show());
         Assert.True(Play.Find("Player").activeSelf);
         Assert.Equal(1.3f, Time.timeScale);
+        p.Do("release", "wait 1", "press");
+        Assert.Equal(1f, SoundsManager.instance.Throttle.volume);
 
         p.Do("click GameController.SetPause", "click GameController.SetMenuFromPause");
         Assert.Contains("== Menu ==", p.Show());

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,13 @@ public class Play
     public Play Do(params string[] lines)
     {
         foreach (string line in lines) host.Execute(line);
+        return this;
+    }
+
+    /// <summary>As Do, but a game that hangs fails the test instead of stopping the run.</summary>
+    public Play DoInTime(params string[] lines)
+    {
+        Assert.True(Task.Run(() => Do(lines)).Wait(TimeSpan.FromSeconds(10)), "the game hangs");
         return this;
     }
 

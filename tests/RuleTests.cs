@@ -6,15 +6,15 @@ public class RuleTests
 {
     [Theory]
     [InlineData("wait 10", 3)]
-    [InlineData("wait 12", 2)]
-    [InlineData("wait 14", 1)]
+    [InlineData("wait 13.5", 2)]
+    [InlineData("wait 16", 1)]
     public void Stars_EarnedByTheLevelsLimits_NeverLowered(string ride, int stars)
     {
         Play p = new Play().Ride(1).Do(ride, "touch Player Finish1");
         float time = PlayerPrefs.GetFloat("Level0CompletedTime");
         Assert.Equal(stars, PlayerPrefs.GetInt("Level0CompletedStar"));
 
-        p.Do("wait 2.5", "leave Player Finish1").Ride(1).Do("wait 15", "touch Player Finish1");
+        p.Do("wait 2.5", "leave Player Finish1").Ride(1).Do("wait 20", "touch Player Finish1");
         Assert.Equal(stars, PlayerPrefs.GetInt("Level0CompletedStar"));
         Assert.Equal(time, PlayerPrefs.GetFloat("Level0CompletedTime"));
         Assert.Equal(2, PlayerPrefs.GetInt("RACESPLAYED"));
@@ -36,7 +36,7 @@ public class RuleTests
     [Fact]
     public void Clock_TurnsRedPastTheFirstLimitWithOneStar_AndBehindTheSavedTimeWithMore()
     {
-        Play p = new Play(true, ("Level7CompletedStar", 1), ("Level5CompletedStar", 3)).Ride(8).Do("wait 26");
+        Play p = new Play(true, ("Level7CompletedStar", 1), ("Level5CompletedStar", 3)).Ride(8).Do("wait 27");
         Assert.Equal(TimeManager.instance.DefultColor, TimeManager.instance.Timer.color);
         p.Do("wait 2");
         Assert.Equal(Color.red, TimeManager.instance.Timer.color);
@@ -46,9 +46,9 @@ public class RuleTests
         Assert.Equal(TimeManager.instance.DefultColor, TimeManager.instance.Timer.color);
         PlayerPrefs.SetInt("Level0CompletedStar", 2);
         PlayerPrefs.SetFloat("Level0CompletedTime", 12f);
-        p.Ride(1).Do("wait 8.5");
+        p.Ride(1).Do("wait 9");
         Assert.Equal(TimeManager.instance.DefultColor, TimeManager.instance.Timer.color);
-        p.Do("wait 1");
+        p.Do("wait 1.5");
         Assert.Equal(Color.red, TimeManager.instance.Timer.color);
     }
 
@@ -67,6 +67,21 @@ public class RuleTests
         Assert.InRange(bike, 2, 13);
         Assert.Equal(1, PlayerPrefs.GetInt("BIKE_PURCHASED_" + bike));
         Assert.Equal(0, PlayerPrefs.GetInt("GEMS"));
+    }
+
+    [Fact]
+    public void Shop_WithEverythingOwned_BuysNothingAndOffersNoBonus()
+    {
+        Play p = new Play(true, () =>
+        {
+            for (int i = 1; i < 14; i++) PlayerPrefs.SetInt("BIKE_PURCHASED_" + i, 1);
+            for (int i = 1; i < 8; i++) PlayerPrefs.SetInt("THEME_PURCHASED_" + i, 1);
+        }, ("GEMS", 800));
+        p.DoInTime("click GameController.SetShop", "wait 0.2", "click BikesShopManager.GetReward", "click BikesShopManager.PurchaseBike 3",
+            "click BikesShopManager.TryPurchaseBike", "click TabManager.RoadProcess", "wait 0.2", "click ThemesShopManager.PurchaseTheme 3",
+            "click ThemesShopManager.TryPurchaseTheme", "wait 0.3");
+        Assert.False(Play.Find("BonusButton").activeSelf);
+        Assert.Equal(800, PlayerPrefs.GetInt("GEMS"));
     }
 
     [Fact]

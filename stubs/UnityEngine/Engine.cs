@@ -205,6 +205,11 @@ namespace UnityEngine
             invokes.Add(new KeyValuePair<float, string>(Engine.time + time, methodName));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return invokes.Any(call => call.Value == methodName);
+        }
+
         /// <summary>Runs to the first yield at once; an inactive object cannot start one.</summary>
         public Coroutine StartCoroutine(IEnumerator routine)
         {
