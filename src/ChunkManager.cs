@@ -47,14 +47,14 @@ public class ChunkManager : MonoBehaviour {
         // sizes 40 and 60, the new centre is 100 + 20 + 30 = 150.
         float newPosOffset = activeChunk.transform.position.x + (activeChunk.GetComponent<ChunkCaracs>().size / 2 + Chunks[randomChunk].GetComponent<ChunkCaracs>().size / 2);
         Vector2 newPos = new Vector2(newPosOffset, 0f);
-        GameObject clone = (GameObject)Instantiate(Chunks[randomChunk], newPos, Quaternion.identity, transform);
+        GameObject clone = Instantiate(Chunks[randomChunk], newPos, Quaternion.identity, transform);
         for (int i = 0; i < clone.transform.childCount; i++)
         {
             // Forces the shared road colour to be opaque before it tints each child tagged "Road".
             ThemesShopManager.ROADSCOLOR.a = 1;
-            if (clone.transform.transform.GetChild(i).tag == "Road")
+            if (clone.transform.GetChild(i).tag == "Road")
             {
-                clone.transform.transform.GetChild(i).GetComponent<SpriteRenderer>().color = ThemesShopManager.ROADSCOLOR;
+                clone.transform.GetChild(i).GetComponent<SpriteRenderer>().color = ThemesShopManager.ROADSCOLOR;
             }
             Debug.Log(ThemesShopManager.ROADSCOLOR + "----------geeeiofuhush");
         }
