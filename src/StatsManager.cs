@@ -72,14 +72,14 @@ public class StatsManager : MonoBehaviour
         // the percentage. Example: 3 bikes unlocked of 10 children gives 0.3, shown as "30.0%".
         float totalBikes = BikesTransform.childCount;
         float tBikesUnlocked = unlockedBikes;
-        bikesPercentage = (float)tBikesUnlocked / totalBikes;
+        bikesPercentage = tBikesUnlocked / totalBikes;
 
         // With zero children the float division yields infinity or NaN rather than throwing.
         float tThemes = ThemesTransform.childCount;
         // The +1 counts theme 0, which the shop never marks as bought. Example: 2 bought of 8
         // themes gives 3 / 8 = 0.375, shown as "37.5%".
         float tThemesUnlocked = unlockedThemes+1;
-        themesPercentage = (float)tThemesUnlocked / tThemes;
+        themesPercentage = tThemesUnlocked / tThemes;
 
         SetTexts();
         SetFillAmount();
