@@ -254,19 +254,19 @@ public class TimeManager : MonoBehaviour
             //level7
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level7)
             {
-                int star17level5 = PlayerPrefs.GetInt("Level6CompletedStar");
-                float tietaken17level5 = instance.TotalTime;
-                if (star17level5 == 1 && tietaken17level5 > 18)
+                int star1level6 = PlayerPrefs.GetInt("Level6CompletedStar");
+                float tietaken1level6 = instance.TotalTime;
+                if (star1level6 == 1 && tietaken1level6 > 18)
                 {
                     ColorChange();
                 }
-                if (star17level5 == 2 || star17level5 == 3)
+                if (star1level6 == 2 || star1level6 == 3)
                 {
-                    if (tietaken17level5 > 17 && PlayerPrefs.GetFloat("Level6CompletedTime") > 17)
+                    if (tietaken1level6 > 17 && PlayerPrefs.GetFloat("Level6CompletedTime") > 17)
                     {
                         ColorChange();
                     }
-                    if (tietaken17level5 < 17 && PlayerPrefs.GetFloat("Level6CompletedTime") < tietaken17level5)
+                    if (tietaken1level6 < 17 && PlayerPrefs.GetFloat("Level6CompletedTime") < tietaken1level6)
                     {
                         ColorChange();
                     }
@@ -275,19 +275,19 @@ public class TimeManager : MonoBehaviour
             // level8
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level8)
             {
-                int star18level5 = PlayerPrefs.GetInt("Level7CompletedStar");
-                float tietaken18level5 = instance.TotalTime;
-                if (star18level5 == 1 && tietaken18level5 > 36)
+                int star1level7 = PlayerPrefs.GetInt("Level7CompletedStar");
+                float tietaken1level7 = instance.TotalTime;
+                if (star1level7 == 1 && tietaken1level7 > 36)
                 {
                     ColorChange();
                 }
-                if (star18level5 == 2 || star18level5 == 3)
+                if (star1level7 == 2 || star1level7 == 3)
                 {
-                    if (tietaken18level5 > 25 && PlayerPrefs.GetFloat("Level7CompletedTime") > 25)
+                    if (tietaken1level7 > 25 && PlayerPrefs.GetFloat("Level7CompletedTime") > 25)
                     {
                         ColorChange();
                     }
-                    if (tietaken18level5 < 25 && PlayerPrefs.GetFloat("Level7CompletedTime") < tietaken18level5)
+                    if (tietaken1level7 < 25 && PlayerPrefs.GetFloat("Level7CompletedTime") < tietaken1level7)
                     {
                         ColorChange();
                     }
@@ -296,19 +296,19 @@ public class TimeManager : MonoBehaviour
             //level9
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level9)
             {
-                int star19level5 = PlayerPrefs.GetInt("Level8CompletedStar");
-                float tietaken19level5 = instance.TotalTime;
-                if (star19level5 == 1 && tietaken19level5 > 26)
+                int star1level8 = PlayerPrefs.GetInt("Level8CompletedStar");
+                float tietaken1level8 = instance.TotalTime;
+                if (star1level8 == 1 && tietaken1level8 > 26)
                 {
                     ColorChange();
                 }
-                if (star19level5 == 2 || star19level5 == 3)
+                if (star1level8 == 2 || star1level8 == 3)
                 {
-                    if (tietaken19level5 > 25 && PlayerPrefs.GetFloat("Level8CompletedTime") > 25)
+                    if (tietaken1level8 > 25 && PlayerPrefs.GetFloat("Level8CompletedTime") > 25)
                     {
                         ColorChange();
                     }
-                    if (tietaken19level5 < 25 && PlayerPrefs.GetFloat("Level8CompletedTime") < tietaken19level5)
+                    if (tietaken1level8 < 25 && PlayerPrefs.GetFloat("Level8CompletedTime") < tietaken1level8)
                     {
                         ColorChange();
                     }
@@ -317,19 +317,19 @@ public class TimeManager : MonoBehaviour
             //level10
             if (LevelManager.gameLevel == LevelManager.GameLevel.Level10)
             {
-                int star110level5 = PlayerPrefs.GetInt("Level9CompletedStar");
-                float tietaken110level5 = instance.TotalTime;
-                if (star110level5 == 1 && tietaken110level5 > 21)
+                int star1level9 = PlayerPrefs.GetInt("Level9CompletedStar");
+                float tietaken1level9 = instance.TotalTime;
+                if (star1level9 == 1 && tietaken1level9 > 21)
                 {
                     ColorChange();
                 }
-                if (star110level5 == 2 || star110level5 == 3)
+                if (star1level9 == 2 || star1level9 == 3)
                 {
-                    if (tietaken110level5 > 20 && PlayerPrefs.GetFloat("Level9CompletedTime") > 20)
+                    if (tietaken1level9 > 20 && PlayerPrefs.GetFloat("Level9CompletedTime") > 20)
                     {
                         ColorChange();
                     }
-                    if (tietaken110level5 < 20 && PlayerPrefs.GetFloat("Level9CompletedTime") < tietaken110level5)
+                    if (tietaken1level9 < 20 && PlayerPrefs.GetFloat("Level9CompletedTime") < tietaken1level9)
                     {
                         ColorChange();
                     }
