@@ -130,9 +130,9 @@ public class SettingScreen : MonoBehaviour
 
         // Adds 100 gems, saves them, and sets the flag that makes OpenPopUps show slot 3 from then
         // on.
-        PlayerPrefsManager a = new PlayerPrefsManager();
+        PlayerPrefsManager playerPrefsManager = new PlayerPrefsManager();
         GameController.GEMS += 100;
-        a.SaveGems(GameController.GEMS);
+        playerPrefsManager.SaveGems(GameController.GEMS);
         PlayerPrefs.SetInt("isRateUS", 1);
         PopUps[2].SetActive(false);
         PopUps[3].SetActive(true);
